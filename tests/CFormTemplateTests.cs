@@ -66,4 +66,26 @@ public class CFormTemplateTests
 			Assert.True(bar.Visible);
 		}
 	}
+
+	[Fact]
+	public void MirroredSetsLayoutBitsForTheFormAndItsMdiParent()
+	{
+		const int bits = CFormTemplate.WS_EX_LAYOUTRTL | CFormTemplate.WS_EX_NOINHERITLAYOUT;
+		using (var parent = new Form { IsMdiContainer = true })
+		using (var child = new TestForm { MdiParent = parent })
+		{
+			int raised = 0;
+			child.RightToLeftChanged += delegate { raised++; };
+			Assert.Equal(0, child.Params.ExStyle & bits);
+			child.Mirrored = true;
+			child.Mirrored = true;
+			Assert.Equal(2, raised);
+			Assert.Equal(bits, child.Params.ExStyle & bits);
+
+			parent.Show();
+			child.Show();
+			Assert.False(child.Key(Keys.Escape));
+			Assert.False(child.IsDisposed);
+		}
+	}
 }
